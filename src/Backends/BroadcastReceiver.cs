@@ -89,37 +89,4 @@ namespace CyteVik.Backends
             cs.sendCurrentConfiguration();
         }
     }
-    public class UserEvent{
-        
-        private readonly IPAddress IP;
-        private string machineName = String.Empty;
-        
-        public DateTime time = DateTime.Now;
-        public readonly string username = String.Empty;
-        public readonly string clientEvent = String.Empty;
-
-
-        public UserEvent(IPAddress IP, string username, string clientEvent){
-            this.IP = IP;
-            this.username = username;
-            this.clientEvent = clientEvent;
-
-            resolveDNSName();
-        }
-
-        private void resolveDNSName(){
-            try{
-                IPHostEntry hostEntry = Dns.GetHostEntry(IP);
-                machineName = hostEntry.HostName;
-            }catch{}
-        }
-
-        public string getMachineName(){
-            if (!String.IsNullOrEmpty(machineName)){
-                return machineName;
-            }else{
-                return IP.ToString();
-            }
-        }
-    }
 }

@@ -58,6 +58,7 @@ namespace CyteVik.Backends
             DateTime date = new DateTime();
 
             XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
             try
             {
                 doc.Load(path);
