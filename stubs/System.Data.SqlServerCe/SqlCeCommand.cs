@@ -1,0 +1,60 @@
+// Stand-in for SQL Server Compact: keeps the database in an SQLite file through Mono.Data.Sqlite.
+// Parameters bind by name.
+using System.Data.Common;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlServerCe
+{
+    public sealed class SqlCeCommand : IDisposable
+    {
+        private readonly SqliteCommand command;
+
+        public SqlCeCommand(string commandText, SqlCeConnection connection)
+        {
+            command = new SqliteCommand(commandText, connection.connection);
+            Parameters = new SqlCeParameterCollection(command.Parameters);
+        }
+
+        public SqlCeParameterCollection Parameters { get; private set; }
+
+        public int ExecuteNonQuery()
+        {
+            return command.ExecuteNonQuery();
+        }
+
+        //Reads every row at once, so the set stays readable after the command is disposed
+        public SqlCeResultSet ExecuteResultSet(ResultSetOptions options)
+        {
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                return new SqlCeResultSet(reader);
+            }
+        }
+
+        public void Dispose()
+        {
+            command.Dispose();
+        }
+    }
+
+    public sealed class SqlCeParameterCollection
+    {
+        private readonly SqliteParameterCollection parameters;
+
+        internal SqlCeParameterCollection(SqliteParameterCollection parameters)
+        {
+            this.parameters = parameters;
+        }
+
+        public DbParameter AddWithValue(string parameterName, object value)
+        {
+            return parameters.AddWithValue(parameterName, value);
+        }
+
+        //SQLite takes its type from the value that is set
+        public DbParameter Add(string parameterName, SqlDbType dbType, int size)
+        {
+            return parameters.AddWithValue(parameterName, null);
+        }
+    }
+}
