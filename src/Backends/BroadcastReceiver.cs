@@ -57,7 +57,7 @@ namespace CyteVik.Backends
                     //The packet format is: JALNETEC2username hostname  
                     if (datagramMessage.StartsWith("JALNETEC2")){
                         //Remove the identifier from our message;
-                        string datagramMessageNoIdentifier = datagramMessage.Remove(0, 4);
+                        string datagramMessageNoIdentifier = datagramMessage.Remove(0, 9);
                         //Create a KeyValuePair with the IP and username so we can send it over in the ThreadParameter.
                         KeyValuePair<IPAddress, string> clientDetails = new KeyValuePair<IPAddress, string>(epReceive.Address, datagramMessageNoIdentifier);
 
