@@ -1,6 +1,7 @@
 // Stand-in for SQL Server Compact: keeps the database in an SQLite file through Mono.Data.Sqlite.
 // Parameters bind by name.
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -11,6 +12,8 @@ namespace System.Data.SqlServerCe
 
         public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
+            //SQLite numbers new rows by itself only in a column declared INTEGER PRIMARY KEY, as IDENTITY (1,1) does
+            commandText = Regex.Replace(commandText, @"\bint\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)\s+PRIMARY\s+KEY", "INTEGER PRIMARY KEY", RegexOptions.IgnoreCase);
             command = new SqliteCommand(commandText, connection.connection);
             Parameters = new SqlCeParameterCollection(command.Parameters);
         }

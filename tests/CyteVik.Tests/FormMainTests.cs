@@ -58,7 +58,7 @@ namespace CyteVik.Tests
                     fill.Stop();
                     Client.Find<TextBox>(dialog, "textBoxName").Text = name;
                     savedWithNameOnly = Client.Find<Button>(dialog, "buttonSave").Enabled;
-                    Client.Find<TextBox>(dialog, "textBoxQuery").Text = "SELECT Username, SystemName FROM Users WHERE Username = '" + user + "'";
+                    Client.Find<TextBox>(dialog, "textBoxQuery").Text = "SELECT ID, Username, SystemName FROM Users WHERE Username = '" + user + "'";
                     Client.Find<Button>(dialog, "buttonSave").PerformClick();
                 };
                 fill.Start();
@@ -75,6 +75,7 @@ namespace CyteVik.Tests
                     Assert.Equal(1, grid.Rows.Count);
                     Assert.Equal(user, grid.Rows[0].Cells["Username"].Value);
                     Assert.Equal("WS07", grid.Rows[0].Cells["SystemName"].Value);
+                    Assert.True(Convert.ToInt64(grid.Rows[0].Cells["ID"].Value) > 0);
                 }
                 finally
                 {
