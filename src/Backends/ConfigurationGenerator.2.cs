@@ -32,7 +32,7 @@ namespace CyteVik.Backends
 
         /// <summary>
         /// Child element order here is the order the client receives; Logo is always appended,
-        /// empty when no path is set or the file is missing.
+        /// empty when no path is set or the file is missing or unreadable.
         /// </summary>
         private void loadConfiguration()
         {
@@ -65,13 +65,25 @@ namespace CyteVik.Backends
                     // Any image format is re-encoded as PNG and sent inline as Base64, so the
                     // client never needs access to the logo path. Image.FromFile keeps the file
                     // locked until the Image is disposed.
-                    Image image = Image.FromFile(Properties.Settings.Default.Cli_Logo_Path);
-                    MemoryStream m = new MemoryStream();
-                    image.Save(m, ImageFormat.Png);
-                    byte[] imageBytes = m.ToArray();
-                    m.Close();
+                    try
+                    {
+                        Image image = Image.FromFile(Properties.Settings.Default.Cli_Logo_Path);
+                        MemoryStream m = new MemoryStream();
+                        image.Save(m, ImageFormat.Png);
+                        image.Dispose();
+                        byte[] imageBytes = m.ToArray();
+                        m.Close();
 
-                    nCliLogo_Path.InnerText = Convert.ToBase64String(imageBytes);
+                        nCliLogo_Path.InnerText = Convert.ToBase64String(imageBytes);
+                    } catch (OutOfMemoryException ex)
+                    {
+                        // Image.FromFile throws this when the file is not in an image format it reads.
+                        List<object> list = new List<object>();
+                        list.Add(Properties.Settings.Default.Cli_Logo_Path);
+                        list.Add(ex.Message);
+
+                        Log.createLogEntry(System.Diagnostics.EventLogEntryType.Error, "Client logo image could not be read", list);
+                    }
                 } else
                 {
                     List<object> list = new List<object>();

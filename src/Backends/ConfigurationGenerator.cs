@@ -57,20 +57,29 @@ namespace CyteVik.Backends {
             configurationNode.AppendChild(taskbar);
 
             // The Logo element is always emitted, left empty when no path is set or the file is
-            // missing, so the client always finds it.
+            // missing or unreadable, so the client always finds it.
             XmlNode logo = configuration.CreateElement("Logo");
 
             if (!String.IsNullOrEmpty(Properties.Settings.Default.Cli_Logo_Path)) {
 
                 if (File.Exists(Properties.Settings.Default.Cli_Logo_Path)) {
-                    Image image = Image.FromFile(Properties.Settings.Default.Cli_Logo_Path);
-                    MemoryStream logoStream = new MemoryStream();
-                    // The image is re-encoded as PNG whatever its source format, so the client
-                    // only ever receives PNG data.
-                    image.Save(logoStream, System.Drawing.Imaging.ImageFormat.Png);
-                    byte[] bytes = logoStream.ToArray();
-                    logoStream.Close();
-                    logo.InnerText = System.Convert.ToBase64String(bytes);
+                    try {
+                        Image image = Image.FromFile(Properties.Settings.Default.Cli_Logo_Path);
+                        MemoryStream logoStream = new MemoryStream();
+                        // The image is re-encoded as PNG whatever its source format, so the client
+                        // only ever receives PNG data.
+                        image.Save(logoStream, System.Drawing.Imaging.ImageFormat.Png);
+                        image.Dispose();
+                        byte[] bytes = logoStream.ToArray();
+                        logoStream.Close();
+                        logo.InnerText = System.Convert.ToBase64String(bytes);
+                    } catch (OutOfMemoryException e) {
+                        // Image.FromFile throws this when the file is not in an image format it reads.
+                        List<object> errList = new List<object>();
+                        errList.Add(Properties.Settings.Default.Cli_Logo_Path);
+                        errList.Add(e.Message);
+                        Log.createLogEntry(EventLogEntryType.Error, "Client logo image could not be read", errList);
+                    }
                 } else {
                     List<object> errList = new List<object>();
                     errList.Add(Properties.Settings.Default.Cli_Logo_Path);

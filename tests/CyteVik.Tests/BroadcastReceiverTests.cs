@@ -1,3 +1,8 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Xml;
 using CyteVik.Backends;
@@ -26,6 +31,30 @@ namespace CyteVik.Tests
             Client.WaitFor(() => Log.userLog.ToArray().Any(e => e.username == accepted && e.clientEvent == "Client Connected"));
 
             Assert.Equal("True", Client.Discover(Client.Unique("other")).DocumentElement["ShowPolicy"].InnerText);
+        }
+
+        [Fact]
+        public void LogoIsSentAsPngOrLeftEmptyWhenUnreadable()
+        {
+            string logo = Path.Combine(Path.GetTempPath(), Client.Unique("logo"));
+            try
+            {
+                using (Bitmap bitmap = new Bitmap(4, 4))
+                {
+                    bitmap.Save(logo, ImageFormat.Bmp);
+                }
+                Settings.Default.Cli_Logo_Path = logo;
+                byte[] png = Convert.FromBase64String(new ConfigurationGenerator("user").getConfiguration().DocumentElement["Logo"].InnerText);
+                Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png.Take(4)); //"\x89PNG"
+
+                File.WriteAllText(logo, "<svg xmlns=\"http://www.w3.org/2000/svg\"/>"); //A format the image reader does not take
+                Assert.Equal("", new ConfigurationGenerator("user").getConfiguration().DocumentElement["Logo"].InnerText);
+                Assert.True(Client.Logged(EventLogEntryType.Error, logo));
+            }
+            finally
+            {
+                File.Delete(logo);
+            }
         }
 
         [Fact]
