@@ -22,6 +22,7 @@ namespace CyteVik.Backends {
                     data.Add(ex.Message);
                     Log.createLogEntry(EventLogEntryType.Error, "Directory creation failed for Reports. Exiting.", data);
                     Application.Exit();
+                    return;
                 }
             }
 
@@ -73,20 +74,20 @@ namespace CyteVik.Backends {
 
 
             //Check that the nodelists are not empty and fill values, else leave default
-            if (!String.IsNullOrEmpty(nameList[0].InnerText)) {
+            if (nameList.Count > 0 && !String.IsNullOrEmpty(nameList[0].InnerText)) {
                 reportName = nameList[0].InnerText;
             }
 
-            if (!String.IsNullOrEmpty(queryList[0].InnerText)) {
+            if (queryList.Count > 0 && !String.IsNullOrEmpty(queryList[0].InnerText)) {
                 reportQuery = queryList[0].InnerText;
             }
 
-            if (!String.IsNullOrEmpty(creatorList[0].InnerText)) {
+            if (creatorList.Count > 0 && !String.IsNullOrEmpty(creatorList[0].InnerText)) {
                 reportCreator = creatorList[0].InnerText;
             }
 
-            if (!String.IsNullOrEmpty(dateList[0].InnerText)) {
-                reportDate = DateTime.Parse(dateList[0].InnerText, CultureInfo.InvariantCulture);
+            if (dateList.Count > 0 && !String.IsNullOrEmpty(dateList[0].InnerText)) {
+                DateTime.TryParse(dateList[0].InnerText, CultureInfo.InvariantCulture, DateTimeStyles.None, out reportDate);
             }
             #endregion
 
@@ -106,6 +107,7 @@ namespace CyteVik.Backends {
                     data.Add(ex.Message);
                     Log.createLogEntry(EventLogEntryType.Error, "Directory creation failed for Reports. Exiting.", data);
                     Application.Exit();
+                    return new List<Report>();
                 }
             }
 

@@ -24,6 +24,7 @@ namespace CyteVik.Backends
                     Log.createLogEntry(System.Diagnostics.EventLogEntryType.Error, "Directory creation failed for Reports. Exiting.", args);
                     //since we can't create reports directory, we might as well just die.
                     Application.Exit();
+                    return;
                 }            
             }
             
@@ -85,7 +86,7 @@ namespace CyteVik.Backends
             if (creatorList.Count > 0 && !String.IsNullOrEmpty(creatorList[0].InnerText))
                 creator = creatorList[0].InnerText;
             if (dateList.Count > 0 && !String.IsNullOrEmpty(dateList[0].InnerText))
-                date = DateTime.Parse(dateList[0].InnerText, CultureInfo.InvariantCulture);
+                DateTime.TryParse(dateList[0].InnerText, CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
 
             Report returnValue = new Report(name, query, creator, date);
             return returnValue;
@@ -109,6 +110,7 @@ namespace CyteVik.Backends
                     Log.createLogEntry(System.Diagnostics.EventLogEntryType.Error, "Directory creation failed for Reports. Exiting.", args);
                     //since we can't create reports directory, we might as well just die.
                     Application.Exit();
+                    return new List<Report>();
                 }
             }
             //Create the list
