@@ -44,6 +44,7 @@ namespace CyteVik.Backends {
 
                 Log.createLogEntry(EventLogEntryType.Error, "Unable to bind to TCP port. Exiting.", data);
                 Application.Exit();
+                return;
             }
             while (true) {
                 if (tcpListener != null) {
@@ -69,8 +70,11 @@ namespace CyteVik.Backends {
 
                             } catch (Exception ex) {
                                 //Get client hostname
-                                IPHostEntry hostEntry = Dns.GetHostEntry(epClient.Address);
-                                string clientHost = hostEntry.HostName;
+                                //An address with no reverse DNS entry is logged as it is
+                                string clientHost = epClient.Address.ToString();
+                                try {
+                                    clientHost = Dns.GetHostEntry(epClient.Address).HostName;
+                                } catch (SocketException) { }
 
 
                                 List<object> data = new List<object>();

@@ -38,6 +38,7 @@ namespace CyteVik.Backends
                 args.Add(e.Message);
                 Log.createLogEntry(System.Diagnostics.EventLogEntryType.Error, "Unable to bind to TCP port. Exiting.", args);
                 Application.Exit();
+                return;
             }
             
             while (true)
@@ -66,8 +67,11 @@ namespace CyteVik.Backends
                                 saveToDatabaseThread.Start(cr);
                             }
                             catch (Exception e){
-                                IPHostEntry hostEntry = Dns.GetHostEntry(ep.Address);
-                                string hostname = hostEntry.HostName;
+                                //An address with no reverse DNS entry is logged as it is
+                                string hostname = ep.Address.ToString();
+                                try{
+                                    hostname = Dns.GetHostEntry(ep.Address).HostName;
+                                }catch (SocketException){ }
                                 
                                 List<object> args = new List<object>();
                                 args.Add("Client Address: " + hostname);
