@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace CyteVik
 {
@@ -20,12 +21,11 @@ namespace CyteVik
             IDictionary eVariables = Environment.GetEnvironmentVariables();
             foreach (DictionaryEntry de in eVariables)
             {
-                // The match test ignores case, but Replace below is case-sensitive and uses the
-                // variable's own casing, so "%windir%" is found yet not replaced when the key is
-                // "WINDIR".
+                // Both the match test and the replace ignore case, so "%windir%" is replaced when
+                // the key is "WINDIR"; the value is inserted literally.
                 if (path.ToLower(CultureInfo.InvariantCulture).Contains("%" + de.Key.ToString().ToLower() + "%"))
                 {
-                    pPath = pPath.Replace("%" + (string)de.Key + "%", (string)de.Value);
+                    pPath = Regex.Replace(pPath, Regex.Escape("%" + (string)de.Key + "%"), m => (string)de.Value, RegexOptions.IgnoreCase);
                 }
             }
 

@@ -53,7 +53,7 @@ namespace CyteVik.Backends {
                     string remotePacket = Encoding.UTF8.GetString(receivedBytes);
 
                     if (remotePacket.StartsWith("JALNETEC2")) {
-                        string username = remotePacket.Remove(0, 4);
+                        string username = remotePacket.Remove(0, 9);
 
                         //Pair the client address with its username
                         KeyValuePair<IPAddress, string> clientDetails = new KeyValuePair<IPAddress, string>(epReceive.Address, username);
