@@ -190,7 +190,7 @@ namespace CyteVik.Backends
                     cmd.Parameters.Add("@response", System.Data.SqlDbType.Int, 4).Value = response;
                     cmd.Parameters.Add("@systemname", System.Data.SqlDbType.NVarChar, 255).Value = systemName;
                     cmd.Parameters.Add("@datetime", System.Data.SqlDbType.DateTime, 8).Value = time;
-                    cmd.Parameters.Add("@policyshown", System.Data.SqlDbType.NVarChar, 1500).Value = policyShown;
+                    cmd.Parameters.Add("@policyshown", System.Data.SqlDbType.NVarChar, 2000).Value = policyShown;
                     cmd.Parameters.Add("@osname", System.Data.SqlDbType.NVarChar, 255).Value = systemOSName;
                     cmd.Parameters.Add("@domainrole", System.Data.SqlDbType.NVarChar, 255).Value = systemDomainRole;
                     cmd.ExecuteNonQuery();
@@ -217,7 +217,7 @@ namespace CyteVik.Backends
                     cmd.Parameters.Add("@response", System.Data.SqlDbType.Int, 4).Value = response;
                     cmd.Parameters.Add("@systemname", System.Data.SqlDbType.NVarChar, 255).Value = systemName;
                     cmd.Parameters.Add("@datetime", System.Data.SqlDbType.DateTime, 8).Value = time;
-                    cmd.Parameters.Add("@policyshown", System.Data.SqlDbType.NVarChar, 1500).Value = policyShown;
+                    cmd.Parameters.Add("@policyshown", System.Data.SqlDbType.NVarChar, 2000).Value = policyShown;
                     cmd.Parameters.Add("@osname", System.Data.SqlDbType.NVarChar, 255).Value = systemOSName;
                     cmd.Parameters.Add("@domainrole", System.Data.SqlDbType.NVarChar, 255).Value = systemDomainRole;
                     cmd.ExecuteNonQuery();
