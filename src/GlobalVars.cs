@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using CyteVik;
 
 namespace CyteVik {
 	/// <summary>
@@ -15,10 +14,10 @@ namespace CyteVik {
         /// <returns>Returns a string in which any environment variables in the original path were replaced.</returns>
         public static string parsePath(string path) {
 
-            string parsedString = @path;
-            var enviromentVarables = Environment.GetEnvironmentVariables();
+            string parsedString = path;
+            var environmentVariables = Environment.GetEnvironmentVariables();
 
-            foreach (System.Collections.DictionaryEntry de in enviromentVarables) {
+            foreach (System.Collections.DictionaryEntry de in environmentVariables) {
                 // The presence test runs on the original path and ignores case. Variables not in
                 // the environment stay as literal %NAME% text. A null path throws here.
                 if (path.ToLower(System.Globalization.CultureInfo.InvariantCulture).Contains("%" + de.Key.ToString().ToLower() + "%")) {

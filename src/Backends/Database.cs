@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Windows.Forms;
-using CyteVik;
 
 namespace CyteVik.Backends
 {
