@@ -92,9 +92,7 @@ namespace CyteVik.Backends {
             #endregion
 
             //Create default report
-            Report returnedReport = new Report(reportName, reportQuery, reportCreator, reportDate);
-
-            return returnedReport;
+            return new Report(reportName, reportQuery, reportCreator, reportDate);
         }
 
         public static List<Report> loadAllReports(string directoryPath) {

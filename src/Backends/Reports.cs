@@ -88,8 +88,7 @@ namespace CyteVik.Backends
             if (dateList.Count > 0 && !String.IsNullOrEmpty(dateList[0].InnerText))
                 DateTime.TryParse(dateList[0].InnerText, CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
 
-            Report returnValue = new Report(name, query, creator, date);
-            return returnValue;
+            return new Report(name, query, creator, date);
         }
 
         public static List<Report> loadAllReports(string directoryPath)
