@@ -75,10 +75,10 @@ namespace CyteVik.Backends
         }
 
         private static void handleClient(object clientDetails){
-            KeyValuePair<IPAddress, string> clientDetailsParamReal = (KeyValuePair<IPAddress, string>)clientDetails;
+            KeyValuePair<IPAddress, string> details = (KeyValuePair<IPAddress, string>)clientDetails;
             //Get the client info from the ThreadParameter object.
-            IPAddress clientIP = clientDetailsParamReal.Key;
-            string clientUserName = clientDetailsParamReal.Value;
+            IPAddress clientIP = details.Key;
+            string clientUserName = details.Value;
 
             //Create a new configurationGenerator with the username
             ConfigurationGenerator cg = new ConfigurationGenerator(clientUserName);
