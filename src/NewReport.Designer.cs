@@ -15,49 +15,49 @@ namespace CyteVik
 
         private void InitializeComponent()
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
-            this.groupBoxTaskName = new System.Windows.Forms.GroupBox();
+            this.labelDescription = new System.Windows.Forms.Label();
+            this.labelTitle = new System.Windows.Forms.Label();
+            this.groupBoxName = new System.Windows.Forms.GroupBox();
             this.textBoxName = new System.Windows.Forms.TextBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.label20 = new System.Windows.Forms.Label();
+            this.groupBoxQuery = new System.Windows.Forms.GroupBox();
+            this.labelQueryHint = new System.Windows.Forms.Label();
             this.textBoxQuery = new System.Windows.Forms.TextBox();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonSave = new System.Windows.Forms.Button();
             this.buttonSchema = new System.Windows.Forms.Button();
-            this.groupBoxTaskName.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.groupBoxName.SuspendLayout();
+            this.groupBoxQuery.SuspendLayout();
             this.SuspendLayout();
             // 
-            // label1
+            // labelDescription
             // 
-            this.label1.Location = new System.Drawing.Point(15, 30);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(357, 33);
-            this.label1.TabIndex = 61;
-            this.label1.Text = "Create a report using SQL queries to retrieve and present the data you need. A quick primer on SQL is found in the documentation.";
+            this.labelDescription.Location = new System.Drawing.Point(15, 30);
+            this.labelDescription.Name = "labelDescription";
+            this.labelDescription.Size = new System.Drawing.Size(357, 33);
+            this.labelDescription.TabIndex = 61;
+            this.labelDescription.Text = "Create a report using SQL queries to retrieve and present the data you need. A quick primer on SQL is found in the documentation.";
             // 
-            // label4
+            // labelTitle
             // 
-            this.label4.AutoSize = true;
-            this.label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F);
-            this.label4.ForeColor = System.Drawing.Color.FromArgb(0, 51, 153);
-            this.label4.Location = new System.Drawing.Point(14, 10);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(138, 18);
-            this.label4.TabIndex = 60;
-            this.label4.Text = "Create a new report";
+            this.labelTitle.AutoSize = true;
+            this.labelTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F);
+            this.labelTitle.ForeColor = System.Drawing.Color.FromArgb(0, 51, 153);
+            this.labelTitle.Location = new System.Drawing.Point(14, 10);
+            this.labelTitle.Name = "labelTitle";
+            this.labelTitle.Size = new System.Drawing.Size(138, 18);
+            this.labelTitle.TabIndex = 60;
+            this.labelTitle.Text = "Create a new report";
             // 
-            // groupBoxTaskName
+            // groupBoxName
             // 
-            this.groupBoxTaskName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBoxTaskName.Controls.Add(this.textBoxName);
-            this.groupBoxTaskName.Location = new System.Drawing.Point(12, 66);
-            this.groupBoxTaskName.Name = "groupBoxTaskName";
-            this.groupBoxTaskName.Size = new System.Drawing.Size(366, 51);
-            this.groupBoxTaskName.TabIndex = 62;
-            this.groupBoxTaskName.TabStop = false;
-            this.groupBoxTaskName.Text = "Report Name";
+            this.groupBoxName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBoxName.Controls.Add(this.textBoxName);
+            this.groupBoxName.Location = new System.Drawing.Point(12, 66);
+            this.groupBoxName.Name = "groupBoxName";
+            this.groupBoxName.Size = new System.Drawing.Size(366, 51);
+            this.groupBoxName.TabIndex = 62;
+            this.groupBoxName.TabStop = false;
+            this.groupBoxName.Text = "Report Name";
             // 
             // textBoxName
             // 
@@ -69,28 +69,28 @@ namespace CyteVik
             this.textBoxName.TabIndex = 0;
             this.textBoxName.TextChanged += new System.EventHandler(this.textBoxName_TextChanged);
             // 
-            // groupBox1
+            // groupBoxQuery
             // 
-            this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox1.Controls.Add(this.label20);
-            this.groupBox1.Controls.Add(this.textBoxQuery);
-            this.groupBox1.Location = new System.Drawing.Point(12, 123);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(366, 301);
-            this.groupBox1.TabIndex = 63;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Query Text";
+            this.groupBoxQuery.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBoxQuery.Controls.Add(this.labelQueryHint);
+            this.groupBoxQuery.Controls.Add(this.textBoxQuery);
+            this.groupBoxQuery.Location = new System.Drawing.Point(12, 123);
+            this.groupBoxQuery.Name = "groupBoxQuery";
+            this.groupBoxQuery.Size = new System.Drawing.Size(366, 301);
+            this.groupBoxQuery.TabIndex = 63;
+            this.groupBoxQuery.TabStop = false;
+            this.groupBoxQuery.Text = "Query Text";
             // 
-            // label20
+            // labelQueryHint
             // 
-            this.label20.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label20.AutoSize = true;
-            this.label20.ForeColor = System.Drawing.SystemColors.GrayText;
-            this.label20.Location = new System.Drawing.Point(6, 279);
-            this.label20.Name = "label20";
-            this.label20.Size = new System.Drawing.Size(313, 13);
-            this.label20.TabIndex = 5;
-            this.label20.Text = "Enter a SQL query above. The schema is available for reference.";
+            this.labelQueryHint.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.labelQueryHint.AutoSize = true;
+            this.labelQueryHint.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.labelQueryHint.Location = new System.Drawing.Point(6, 279);
+            this.labelQueryHint.Name = "labelQueryHint";
+            this.labelQueryHint.Size = new System.Drawing.Size(313, 13);
+            this.labelQueryHint.TabIndex = 5;
+            this.labelQueryHint.Text = "Enter a SQL query above. The schema is available for reference.";
             // 
             // textBoxQuery
             // 
@@ -148,33 +148,33 @@ namespace CyteVik
             this.Controls.Add(this.buttonSchema);
             this.Controls.Add(this.buttonSave);
             this.Controls.Add(this.buttonCancel);
-            this.Controls.Add(this.groupBox1);
-            this.Controls.Add(this.groupBoxTaskName);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.label4);
+            this.Controls.Add(this.groupBoxQuery);
+            this.Controls.Add(this.groupBoxName);
+            this.Controls.Add(this.labelDescription);
+            this.Controls.Add(this.labelTitle);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "NewReport";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "New Report";
-            this.groupBoxTaskName.ResumeLayout(false);
-            this.groupBoxTaskName.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.groupBoxName.ResumeLayout(false);
+            this.groupBoxName.PerformLayout();
+            this.groupBoxQuery.ResumeLayout(false);
+            this.groupBoxQuery.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.GroupBox groupBoxTaskName;
+        private System.Windows.Forms.Label labelDescription;
+        private System.Windows.Forms.Label labelTitle;
+        private System.Windows.Forms.GroupBox groupBoxName;
         private System.Windows.Forms.TextBox textBoxName;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBoxQuery;
         private System.Windows.Forms.TextBox textBoxQuery;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonSave;
-        private System.Windows.Forms.Label label20;
+        private System.Windows.Forms.Label labelQueryHint;
         private System.Windows.Forms.Button buttonSchema;
     }
 }
